@@ -50,6 +50,7 @@ public class GameConfigs : MonoBehaviour {
 				Invoke("RequestAdmob",120);
 			}else{
 				Advertisement.Show();
+				Invoke("RequestAdmob",120);
 			}
 		}
 		// Any value but 1 lets ads show, so only the first ShowAd after a fresh install is
